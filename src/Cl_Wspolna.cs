@@ -2,17 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using DevExpress.XtraLayout;
-using DevExpress.XtraNavBar;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraBars;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid;
-using DevExpress.XtraReports.UI;
-using DevExpress.XtraReports;
 using System.Data.Sql;
 using System.Data.OleDb;
 

@@ -1,10 +1,10 @@
-using Symbol;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
 using System.Windows.Forms;
+using RozliczenieHandlowcow;
 
 namespace elmeTia
 {
