@@ -66,6 +66,7 @@ namespace elmeTia
                     binding.DataSource = uzytkownicy;
                     frintUzytkownik.Properties.DataSource = binding;
                     frintUzytkownik.Properties.DisplayMember = "uz_nazwisko";
+                    sposobRozliczaniaTableAdapter.Fill(subiektDataSet.SposobRozliczania, true);
 
                 }
                 catch (Exception exc)
@@ -300,7 +301,7 @@ namespace elmeTia
 
         private void frintUzytkownik_EditValueChanged(object sender, EventArgs e)
         {
-            if (!frbitOperator.Checked)
+            if (vrcLogowanieRodzaj && !frbitOperator.Checked)
             {
                 DevExpress.XtraEditors.LookUpEdit w = (DevExpress.XtraEditors.LookUpEdit)sender;
                 SubiektDataSet1.zzs_rlh_UzytkownikListaRow r = subiektDataSet.zzs_rlh_UzytkownikLista.FindByuz_id((int)w.EditValue);

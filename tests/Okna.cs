@@ -1,7 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
+using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using elmeTia;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -10,7 +15,7 @@ namespace Testy
     /// <summary>
     /// Answers the windows that open while an action runs, from a timer on the UI thread, the way a
     /// user would: message boxes with the given button (their caption, icon and text are returned),
-    /// other windows through inneOkno.
+    /// other windows through inneOkno. Private members of the forms are reached by reflection.
     /// </summary>
     static class Okna
     {
@@ -21,7 +26,8 @@ namespace Testy
             Timer zegar = new Timer { Interval = 50 };
             zegar.Tick += (s, e) =>
             {
-                foreach (Form okno in Application.OpenForms.Cast<Form>().Where(f => f.Visible && obsluzone.Add(f)).ToList())
+                Form okno = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                if (okno != null && obsluzone.Add(okno))
                 {
                     if (okno.Tag is MessageBoxIcon)
                     {
@@ -44,6 +50,32 @@ namespace Testy
                 zegar.Dispose();
             }
             return komunikaty;
+        }
+
+        public static T Pole<T>(object obiekt, string nazwa)
+        {
+            return (T)obiekt.GetType().GetField(nazwa, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obiekt);
+        }
+
+        public static void Wywolaj(object obiekt, string nazwa, params object[] argumenty)
+        {
+            obiekt.GetType().GetMethod(nazwa, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).Invoke(obiekt, argumenty);
+        }
+
+        public static string Podmiot { get { return ConfigurationManager.ConnectionStrings["Podmiot"].ConnectionString; } }
+
+        /// <summary>Runs the program's scripts and SQL on the sample podmiot and makes it the current one.</summary>
+        public static void Baza(params string[] polecenia)
+        {
+            Cl_Wspolna.vrsCiagPolaczenia = Podmiot;
+            using (SqlConnection polaczenie = new SqlConnection(Podmiot))
+            {
+                polaczenie.Open();
+                foreach (string sql in Cl_Wspolna.vrsPliki.Select(p => File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, p))).Concat(polecenia))
+                {
+                    new SqlCommand(sql, polaczenie).ExecuteNonQuery();
+                }
+            }
         }
     }
 }

@@ -5,33 +5,29 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum FormatType { None, Numeric, DateTime, Custom }
-    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum FormatType { None }
+    public enum HorzAlignment { Near }
 }
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Combo, Ellipsis, Glyph }
+    public enum ButtonPredefines { Combo }
 
     public class EditorButton
     {
-        public EditorButton(ButtonPredefines kind) { Kind = kind; }
-        public ButtonPredefines Kind { get; }
+        public EditorButton(ButtonPredefines kind) { }
     }
 
+    // The drop-down shows the DisplayMember alone, so the columns are only kept.
     public class LookUpColumnInfo
     {
-        public LookUpColumnInfo(string fieldName, string caption) { FieldName = fieldName; Caption = caption; }
-        public LookUpColumnInfo(string fieldName, string caption, int width, Utils.FormatType formatType, string formatString, bool visible, Utils.HorzAlignment alignment)
-            : this(fieldName, caption) { }
-        public string FieldName { get; }
-        public string Caption { get; }
+        public LookUpColumnInfo(string fieldName, string caption) { }
+        public LookUpColumnInfo(string fieldName, string caption, int width, Utils.FormatType formatType, string formatString, bool visible, Utils.HorzAlignment alignment) { }
     }
 }
 
@@ -40,8 +36,13 @@ namespace DevExpress.XtraEditors
     using DevExpress.XtraEditors.Controls;
 
     public class XtraForm : Form { }
-    public class GroupControl : GroupBox { }
     public class SimpleButton : Button { }
+
+    public class GroupControl : GroupBox, ISupportInitialize
+    {
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
 
     public class PropertiesBase : ISupportInitialize
     {
@@ -162,30 +163,23 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    /// <summary>A small modal dialog: the icon (kept in Tag too), the text and the buttons.</summary>
     public static class XtraMessageBox
     {
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
-            using (XtraForm okno = new XtraForm())
+            using (XtraForm okno = new XtraForm { Text = caption, Tag = icon, ClientSize = new Size(380, 130), FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterScreen })
             {
-                okno.Text = caption;
-                okno.Tag = icon;
-                okno.FormBorderStyle = FormBorderStyle.FixedDialog;
-                okno.StartPosition = FormStartPosition.CenterScreen;
-                okno.MinimizeBox = okno.MaximizeBox = okno.ShowInTaskbar = false;
-                okno.ClientSize = new Size(380, 130);
                 okno.Controls.Add(new Label { Text = text, Location = new Point(60, 15), Size = new Size(310, 70) });
-                Icon ikona = icon == MessageBoxIcon.Error ? SystemIcons.Error : icon == MessageBoxIcon.Warning ? SystemIcons.Warning
-                    : icon == MessageBoxIcon.Question ? SystemIcons.Question : icon == MessageBoxIcon.Information ? SystemIcons.Information : null;
-                if (ikona != null)
-                    okno.Controls.Add(new PictureBox { Image = ikona.ToBitmap(), Location = new Point(15, 15), Size = new Size(32, 32) });
+                Icon ikona = icon == MessageBoxIcon.Error ? SystemIcons.Error : icon == MessageBoxIcon.Warning ? SystemIcons.Warning : icon == MessageBoxIcon.Question ? SystemIcons.Question : null;
+                if (ikona != null) okno.Controls.Add(new PictureBox { Image = ikona.ToBitmap(), Location = new Point(15, 15), Size = new Size(32, 32) });
                 DialogResult[] odpowiedzi = buttons == MessageBoxButtons.YesNo ? new[] { DialogResult.Yes, DialogResult.No } : new[] { DialogResult.OK };
-                for (int i = 0; i < odpowiedzi.Length; i++)
+                for (int i = odpowiedzi.Length - 1; i >= 0; i--)
                 {
                     string napis = odpowiedzi[i] == DialogResult.Yes ? "Tak" : odpowiedzi[i] == DialogResult.No ? "Nie" : "OK";
                     SimpleButton przycisk = new SimpleButton { Text = napis, DialogResult = odpowiedzi[i], Location = new Point(290 - 85 * (odpowiedzi.Length - 1 - i), 95) };
                     okno.Controls.Add(przycisk);
-                    if (i == 0) okno.AcceptButton = przycisk;
+                    okno.AcceptButton = przycisk;
                 }
                 return okno.ShowDialog();
             }
@@ -213,22 +207,23 @@ namespace DevExpress.XtraPrinting
 
 namespace DevExpress.XtraGrid
 {
+    using DevExpress.XtraEditors;
     using DevExpress.XtraPrinting;
 
-    /// <summary>A grid of its data source's rows that exports them as text or shows them in a print preview.</summary>
-    public class GridControl : DataGridView
+    /// <summary>Holds a data source whose rows it exports as text or shows in a plain print preview.</summary>
+    public class GridControl : Control
     {
-        private List<string> Wiersze(string separator)
+        public object DataSource { get; set; }
+        public string DataMember { get; set; } = "";
+
+        private IEnumerable<string> Wiersze(string separator)
         {
-            PropertyDescriptorCollection pola = ListBindingHelper.GetListItemProperties(DataSource, DataMember, null);
-            List<string> wiersze = new List<string>();
             foreach (object wiersz in (IList)ListBindingHelper.GetList(DataSource, DataMember))
             {
                 List<string> wartosci = new List<string>();
-                foreach (PropertyDescriptor pole in pola) wartosci.Add(Convert.ToString(pole.GetValue(wiersz)));
-                wiersze.Add(string.Join(separator, wartosci));
+                foreach (PropertyDescriptor pole in TypeDescriptor.GetProperties(wiersz)) wartosci.Add(Convert.ToString(pole.GetValue(wiersz)));
+                yield return string.Join(separator, wartosci);
             }
-            return wiersze;
         }
 
         public void ExportToText(string path, TextExportOptions options)
@@ -238,16 +233,9 @@ namespace DevExpress.XtraGrid
 
         public void ShowPrintPreview()
         {
-            List<string> wiersze = Wiersze("    ");
-            PrintDocument dokument = new PrintDocument();
-            dokument.PrintPage += (s, e) =>
+            using (XtraForm podglad = new XtraForm { Text = "Podgląd wydruku", ClientSize = new Size(600, 400) })
             {
-                for (int i = 0; i < wiersze.Count; i++)
-                    e.Graphics.DrawString(wiersze[i], Font, Brushes.Black, e.MarginBounds.Left, e.MarginBounds.Top + i * Font.Height);
-            };
-            using (PrintPreviewDialog podglad = new PrintPreviewDialog())
-            {
-                podglad.Document = dokument;
+                podglad.Controls.Add(new TextBox { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill, Font = new Font(FontFamily.GenericMonospace, 10), Text = string.Join("\r\n", Wiersze("\t")) });
                 podglad.ShowDialog();
             }
         }
