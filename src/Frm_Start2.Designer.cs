@@ -28,32 +28,25 @@ namespace elmeTia
             this.btnOK = new DevExpress.XtraEditors.SimpleButton();
             this.btnAnuluj = new DevExpress.XtraEditors.SimpleButton();
             this.SuspendLayout();
-            // 
-            // label1 .. label4, frtxtSerwer .. frtxtHaslo
-            // 
             this.label1.Location = new System.Drawing.Point(12, 15);
             this.label1.AutoSize = true;
             this.label1.Text = "Serwer";
             this.frtxtSerwer.Location = new System.Drawing.Point(100, 12);
-            this.frtxtSerwer.Name = "frtxtSerwer";
             this.frtxtSerwer.Size = new System.Drawing.Size(180, 21);
             this.label2.Location = new System.Drawing.Point(12, 42);
             this.label2.AutoSize = true;
             this.label2.Text = "Podmiot";
             this.frtxtPodmiot.Location = new System.Drawing.Point(100, 39);
-            this.frtxtPodmiot.Name = "frtxtPodmiot";
             this.frtxtPodmiot.Size = new System.Drawing.Size(180, 21);
             this.label3.Location = new System.Drawing.Point(12, 69);
             this.label3.AutoSize = true;
             this.label3.Text = "Login";
             this.frtxtLogin.Location = new System.Drawing.Point(100, 66);
-            this.frtxtLogin.Name = "frtxtLogin";
             this.frtxtLogin.Size = new System.Drawing.Size(180, 21);
             this.label4.Location = new System.Drawing.Point(12, 96);
             this.label4.AutoSize = true;
             this.label4.Text = "Hasło";
             this.frtxtHaslo.Location = new System.Drawing.Point(100, 93);
-            this.frtxtHaslo.Name = "frtxtHaslo";
             this.frtxtHaslo.Size = new System.Drawing.Size(180, 21);
             // 
             // btnOK

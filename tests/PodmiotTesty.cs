@@ -27,7 +27,7 @@ namespace Testy
             string config = Path.GetTempFileName();
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProwizjeHandlowcow.exe.config"), config, true);
             Cl_Wspolna.vrsPlikConfig = config;
-            Cl_Wspolna.vrsPliki = new List<string> { "ProwizjeHandlowcowS.sql", "WariantyS.sql" }.Select(p => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, p)).ToList();
+            Cl_Wspolna.vrsPliki = Cl_Wspolna.vrsPliki.Select(p => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, p)).ToList();
             Cl_Wspolna.vrsCiagPolaczenia = "";
             return config;
         }

@@ -30,18 +30,25 @@ class Sesja(TcpClient klient)
             while (true)
             {
                 (byte typ, byte[] d) = Czytaj();
-                switch (typ)
+                try
                 {
-                    case 0x12: Prelogin(); break;
-                    case 0x10: Login(d); break;
-                    case 0x01: Wykonaj(Encoding.Unicode.GetString(d, BitConverter.ToInt32(d), d.Length - BitConverter.ToInt32(d)), [], false); break;
-                    case 0x03: Rpc(d); break;
-                    case 0x06: Done(0xFD, 0x20, 0); break;
+                    switch (typ)
+                    {
+                        case 0x12: Prelogin(); break;
+                        case 0x10: Login(d); break;
+                        case 0x01: Wykonaj(Encoding.Unicode.GetString(d, BitConverter.ToInt32(d), d.Length - BitConverter.ToInt32(d)), [], false); break;
+                        case 0x03: Rpc(d); break;
+                    }
+                }
+                catch (NotSupportedException e)
+                {
+                    Blad(50000, 16, e.Message);
+                    Done(0xFD, 2, 0);
                 }
                 Wyslij();
             }
         }
-        catch (Exception e) when (e is IOException or EndOfStreamException) { }
+        catch (IOException) { }
         finally { pg?.Dispose(); klient.Dispose(); }
     }
 
@@ -157,23 +164,10 @@ class Sesja(TcpClient klient)
                 _ => BitConverter.ToInt64(d, p - 8),
             };
         }
-        if (typ != 0xE7) throw new NotSupportedException($"Parameter type 0x{typ:X2} is not supported.");
-        bool plp = BitConverter.ToUInt16(d, p) == 0xFFFF;
-        p += 7;
-        if (!plp)
-        {
-            int dl = BitConverter.ToUInt16(d, p);
-            p += 2;
-            if (dl == 0xFFFF) return null;
-            p += dl;
-            return Encoding.Unicode.GetString(d, p - dl, dl);
-        }
-        if (BitConverter.ToUInt64(d, p) == ulong.MaxValue) { p += 8; return null; }
-        StringBuilder tekst = new();
-        for (p += 8; BitConverter.ToUInt32(d, p) > 0; p += 4 + BitConverter.ToInt32(d, p))
-            tekst.Append(Encoding.Unicode.GetString(d, p + 4, BitConverter.ToInt32(d, p)));
-        p += 4;
-        return tekst.ToString();
+        if (typ != 0xE7 || BitConverter.ToUInt16(d, p) == 0xFFFF) throw new NotSupportedException($"Parameter type 0x{typ:X2} is not supported.");
+        int dlugosc = BitConverter.ToUInt16(d, p + 7);
+        p += 9 + (dlugosc == 0xFFFF ? 0 : dlugosc);
+        return dlugosc == 0xFFFF ? null : Encoding.Unicode.GetString(d, p - dlugosc, dlugosc);
     }
 
     void Wykonaj(string sql, List<NpgsqlParameter> parametry, bool rpc)
