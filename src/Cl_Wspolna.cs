@@ -137,12 +137,14 @@ namespace elmeTia
             // window, which is shown modally.
             Frm_Start2 vrlFormularz = new Frm_Start2(vrsPliki, vrsPlikConfig, vrpStart, vrsCiagPolaczenia, vrpRestartProgramu, vrpSystem);
             vrlFormularz.ShowDialog();
+            vrlFormularz.Dispose();
         }
 
         public static void WczytajPodmiotLicencje()
         {
             Frm_Podlaczenie vrlFormularz = new Frm_Podlaczenie();
             vrlFormularz.ShowDialog();
+            vrlFormularz.Dispose();
         }
 
 

@@ -124,7 +124,7 @@ namespace elmeTia
                 }
             }
             //Dopasuj liczbę rekordów
-            frintUzytkownik.Properties.DropDownRows = binding.Count;
+            frintUzytkownik.Properties.DropDownRows = vrcLogowanieRodzaj ? zzsrlhUzytkownikListaBindingSource.Count : binding.Count;
         }
 
         private void Frm_Logowanie_Load(object sender, EventArgs e)
@@ -338,7 +338,7 @@ namespace elmeTia
                     ZalogujPrzezSfere();
                 }
             }
-            if (frintSposobRozl.EditValue != null)
+            if (DialogResult == DialogResult.OK && frintSposobRozl.EditValue != null)
             {
                 queriesTableAdapter.zzs_rlh_ParametrZapisz("pa_rozliczenie", frintSposobRozl.EditValue.ToString());
             }
