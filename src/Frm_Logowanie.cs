@@ -224,15 +224,15 @@ namespace elmeTia
                     {
                         InsERT.Dodatki dod = new InsERT.Dodatki();
 
-                        string ww = string.Empty;
+                        string szyfr = string.Empty;
                         if (frtxtHaslo.Text.Trim().Length > 0)
                         {
-                            ww = dod.Szyfruj(frtxtHaslo.Text);
+                            szyfr = dod.Szyfruj(frtxtHaslo.Text);
                         }
 
                         SubiektDataSet1.zzs_rlh_UzytkownikListaRow wiersz = subiektDataSet.zzs_rlh_UzytkownikLista.FindByuz_id((int)frintUzytkownik.EditValue);
                         DataRow r = uzytkownicy.Select("uz_id=" + wiersz.uz_idsub.ToString())[0];
-                        if (dod.SzyfrySaRowne(ww, r["uz_haslo"].ToString().Trim()))
+                        if (dod.SzyfrySaRowne(szyfr, r["uz_haslo"].ToString().Trim()))
                         {
                             Cl_Wspolna.vrsUzytkownikId = Convert.ToInt32(r["uz_Id"]);
                             Cl_Wspolna.vrsUzytkownikNazwa = r["uz_nazwisko"].ToString();
